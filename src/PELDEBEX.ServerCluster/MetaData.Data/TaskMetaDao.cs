@@ -1,0 +1,28 @@
+using PELDEBEX.Utils.Common;
+using PELDEBEX.ServerCluster.Object;
+using System.Linq;
+
+namespace PELDEBEX.ServerCluster.MetaData
+{
+    public class TaskMetaDao : ObjectDao<TaskMeta>, ITaskMetaDao
+    {        
+        public override TaskMeta Save(TaskMeta obj)
+        {
+            if (this.LoadAll().Any(m => StringUtils.EqualsInvariant(m.ColumnName, obj.ColumnName)))
+            {
+                    throw new System.ArgumentException(StringResource.Duplicated);
+            }
+            return base.Save(obj);
+        }
+
+        public override TaskMeta Update(TaskMeta obj)
+        {
+            if (this.LoadAll().Any(m => StringUtils.EqualsInvariant(m.ColumnName, obj.ColumnName) && m.Id!=obj.Id ))
+            {
+                throw new System.ArgumentException(StringResource.Duplicated);
+            }
+
+            return base.Update(obj);
+        }
+    }
+}
