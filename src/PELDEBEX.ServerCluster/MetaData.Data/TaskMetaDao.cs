@@ -10,7 +10,7 @@ namespace PELDEBEX.ServerCluster.MetaData
         {
             if (this.LoadAll().Any(m => StringUtils.EqualsInvariant(m.ColumnName, obj.ColumnName)))
             {
-                    throw new System.ArgumentException(StringResource.Duplicated);
+                    throw new System.ArgumentException(PELDEBEX.MetaData.Data.Properties.Resources.SAME_NAME);
             }
             return base.Save(obj);
         }
@@ -19,7 +19,7 @@ namespace PELDEBEX.ServerCluster.MetaData
         {
             if (this.LoadAll().Any(m => StringUtils.EqualsInvariant(m.ColumnName, obj.ColumnName) && m.Id!=obj.Id ))
             {
-                throw new System.ArgumentException(StringResource.Duplicated);
+                throw new System.ArgumentException(PELDEBEX.MetaData.Data.Properties.Resources.SAME_NAME);
             }
 
             return base.Update(obj);

@@ -1,0 +1,6 @@
+namespace PELDEBEX.ServerCluster.MetaData
+{
+    public class ContactMeta : EntityMeta
+    {
+    }
+}

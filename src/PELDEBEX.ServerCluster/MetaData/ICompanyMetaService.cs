@@ -1,0 +1,6 @@
+namespace PELDEBEX.ServerCluster.MetaData
+{
+    public interface ICompanyMetaService : IMetaService<CompanyMeta>
+    {
+    }
+}

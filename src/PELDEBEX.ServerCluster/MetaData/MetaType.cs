@@ -1,0 +1,11 @@
+using System;
+
+namespace PELDEBEX.ServerCluster.MetaData
+{
+    public class MetaType
+    {
+        public Guid Id { get; set; }
+
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace PELDEBEX.ServerCluster.Object
+{
+    public interface IObjectMessageService
+    {
+        void OnChanged();
+    }
+}

@@ -1,0 +1,6 @@
+namespace PELDEBEX.ServerCluster.Permission
+{
+    public interface IPermissionService
+    {
+    }
+}
