@@ -64,6 +64,33 @@ namespace Tests
             Assert.Equal(new[] { "A:Col:False", "B:col0:False", "C:Col1:False" }, Rows<TaskMeta>(MetaRow));
         }
 
+        [Fact]
+        public void ProjectMetaKeepsItsKnownProjectTypes()
+        {
+            var build = new ProjectMetaType { Name = "Build" };
+            var design = new ProjectMetaType { Name = "Design" };
+            var support = new ProjectMetaType { Name = "Support" };
+            m_db.Run(() => new[] { build, design, support }.ToList().ForEach(t => m_db.SessionFactory.GetCurrentSession().Save(t)));
+            var service = ProjectMetaService();
+            var proxy = new ProjectMetaServiceProxy(service, new ProjectMetaMessageService(null));
+            var meta = new ProjectMeta { Name = "P", ColumnName = "ColP" };
+            meta.MetaTypes = new[] { build, design, new ProjectMetaType { Id = Guid.NewGuid() } }.Select(MetaType).ToList();
+            m_db.Run(() => proxy.Update(new UpdateBag<ProjectMeta> { AddList = { meta } }));
+
+            Assert.Equal(TypeRows(meta, build, design), Rows<ProjectTypeToMeta>(TypeRow));
+            Assert.Equal(new[] { "Build", "Design" }, TypeNames(m_db.Run(() => service.Get(meta.Id))));
+            m_db.Run(() => proxy.LoadAll());
+            Assert.Equal(new[] { "Build", "Design" }, TypeNames(m_db.Run(() => proxy.LoadAll()).Single()));
+            var update = new ProjectMeta { Id = meta.Id, Name = "P", ColumnName = "ColP" };
+            update.MetaTypes = new[] { design, support }.Select(MetaType).ToList();
+            m_db.Run(() => service.Update(update));
+            Assert.Equal(TypeRows(meta, design, support), Rows<ProjectTypeToMeta>(TypeRow));
+            m_db.Run(() => service.Delete(meta.Id));
+            Assert.Empty(Rows<ProjectTypeToMeta>(TypeRow));
+            var types = m_db.Run(() => Dao<ProjectMetaTypeDao>().LoadAll());
+            Assert.Equal(new[] { "Build", "Design", "Support" }, new[] { build, design, support }.Select(t => types[t.Id].Name));
+        }
+
         private void CheckBatch<T>(IMetaService<T> proxy, ObjectMessageService messageService, MessageType messageType)
             where T : EntityMeta, new()
         {
@@ -102,6 +129,26 @@ namespace Tests
         private List<string> Rows<T>(Func<T, string> row)
         {
             return m_db.Run(() => m_db.SessionFactory.GetCurrentSession().Query<T>().ToList().Select(row).OrderBy(r => r).ToList());
+        }
+
+        private static MetaType MetaType(ProjectMetaType type)
+        {
+            return new MetaType { Id = type.Id, Name = type.Name };
+        }
+
+        private static IEnumerable<string> TypeNames(ProjectMeta meta)
+        {
+            return meta.MetaTypes.Select(t => t.Name).OrderBy(n => n);
+        }
+
+        private static IEnumerable<string> TypeRows(ProjectMeta meta, params ProjectMetaType[] types)
+        {
+            return types.Select(t => TypeRow(new ProjectTypeToMeta { ProjectMetaId = meta.Id, ProjectTypeId = t.Id })).OrderBy(r => r);
+        }
+
+        private static string TypeRow(ProjectTypeToMeta row)
+        {
+            return row.ProjectMetaId + ":" + row.ProjectTypeId;
         }
 
         private static string MetaRow(EntityMeta meta)

@@ -22,6 +22,7 @@ namespace PELDEBEX.ServerCluster.MetaData
         private void AssignMetaTypes(ILookup<global::System.Guid, global::System.Guid> projectTypeToMetas,
             IDictionary<global::System.Guid, MetaType> metaTypes, ProjectMeta projectMeta)
         {
+            projectMeta.MetaTypes.Clear();
             foreach (var metaTypeId in projectTypeToMetas[projectMeta.Id])
             {
                 projectMeta.MetaTypes.Add(metaTypes[metaTypeId]);
