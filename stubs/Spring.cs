@@ -16,10 +16,7 @@ namespace Spring.Transaction.Interceptor
 
         public TransactionAttribute(IsolationLevel isolationLevel)
         {
-            IsolationLevel = isolationLevel;
         }
-
-        public IsolationLevel IsolationLevel { get; }
 
         public bool ReadOnly { get; set; }
     }
