@@ -61,6 +61,10 @@ namespace Tests
             m_db.Run(() => service.Save(new TaskMeta { Name = "C", ColumnName = "Col" }));
             AssertRefused(Resources.SAME_NAME, () => service.Update(new TaskMeta { Id = a.Id, Name = "B", ColumnName = "Col" }));
             AssertRefused(Resources.SAME_NAME, () => Dao<TaskMetaDao>().Save(new TaskMeta { Name = "D", ColumnName = "COL1" }));
+            AssertRefused(Resources.SAME_NAME, () => service.Update(new UpdateBag<TaskMeta>
+            {
+                AddList = { new TaskMeta { Name = "D", ColumnName = "X" }, new TaskMeta { Name = "D", ColumnName = "Y" } }
+            }));
             Assert.Equal(new[] { "A:Col:False", "B:col0:False", "C:Col1:False" }, Rows<TaskMeta>(MetaRow));
         }
 

@@ -95,7 +95,7 @@ namespace PELDEBEX.ServerCluster.MetaData
 
         protected virtual TObject SaveExt(TObject entity, bool updateExtensionSchema)
         {
-            var items = LoadAll(isIncludeDelete: true);
+            var items = m_objectDao.LoadAll();
 
             //未削除の同名アイテムが存在するかどうかチェック
             if (items.Any(m => !m.IsDeleted && m.Name == entity.Name))
