@@ -19,8 +19,8 @@ namespace PELDEBEX.ServerCluster.MetaData
             _projectMetaTypeDao = projectMetaTypeDao;
         }
 
-        private void AssignMetaTypes(ILookup<global::System.Guid, global::System.Guid> projectTypeToMetas,
-            IDictionary<global::System.Guid, MetaType> metaTypes, ProjectMeta projectMeta)
+        private void AssignMetaTypes(ILookup<System.Guid, System.Guid> projectTypeToMetas,
+            IDictionary<System.Guid, MetaType> metaTypes, ProjectMeta projectMeta)
         {
             projectMeta.MetaTypes.Clear();
             foreach (var metaTypeId in projectTypeToMetas[projectMeta.Id])
@@ -29,7 +29,7 @@ namespace PELDEBEX.ServerCluster.MetaData
             }
         }
 
-        public override ProjectMeta Get(global::System.Guid id)
+        public override ProjectMeta Get(System.Guid id)
         {
             var projectMeta = base.Get(id);
             if (projectMeta == null)

@@ -9,7 +9,7 @@ namespace PELDEBEX.ServerCluster.MetaData
 {
     public class ProjectMetaTypeDao : HibernateDaoSupport, IProjectMetaTypeDao
     {
-        public IDictionary<global::System.Guid, MetaType> LoadAll()
+        public IDictionary<Guid, MetaType> LoadAll()
         {
             var metaTypes = Session.Query<ProjectMetaType>().ToDictionary(e => e.Id, e => new MetaType()
             {
