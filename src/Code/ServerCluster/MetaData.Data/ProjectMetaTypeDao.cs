@@ -11,12 +11,11 @@ namespace PELDEBEX.ServerCluster.MetaData
     {
         public IDictionary<Guid, MetaType> LoadAll()
         {
-            var metaTypes = Session.Query<ProjectMetaType>().ToDictionary(e => e.Id, e => new MetaType()
+            return Session.Query<ProjectMetaType>().ToDictionary(e => e.Id, e => new MetaType()
             {
                 Id = e.Id,
                 Name = e.Name,
             });
-            return metaTypes;
         }
     }
 }

@@ -10,14 +10,12 @@ namespace PELDEBEX.ServerCluster.MetaData
     {
         public IList<ProjectTypeToMeta> LoadAll()
         {
-            var projectTypeToMetas = Session.Query<ProjectTypeToMeta>().ToList();
-            return projectTypeToMetas;
+            return Session.Query<ProjectTypeToMeta>().ToList();
         }
 
         public IList<ProjectTypeToMeta> LoadAllByProjectMetaId(Guid projectMetaId)
         {
-            var projectTypeToMetas = Session.Query<ProjectTypeToMeta>().Where(e => e.ProjectMetaId == projectMetaId).ToList();
-            return projectTypeToMetas;
+            return Session.Query<ProjectTypeToMeta>().Where(e => e.ProjectMetaId == projectMetaId).ToList();
         }
 
         public void Save(ProjectTypeToMeta projectTypeToMeta)
