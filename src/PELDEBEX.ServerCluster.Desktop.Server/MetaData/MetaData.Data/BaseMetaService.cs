@@ -168,7 +168,7 @@ namespace PELDEBEX.ServerCluster.MetaData
 
         IReadOnlyList<TObject> GetCache()
         {
-            using (var l = TimedLock.Lock(m_lock))
+            using (TimedLock.Lock(m_lock))
             {
                 return m_loadAllCache;
             }
@@ -176,7 +176,7 @@ namespace PELDEBEX.ServerCluster.MetaData
 
         void SetCache(IEnumerable<TObject> items)
         {
-            using (var l = TimedLock.Lock(m_lock))
+            using (TimedLock.Lock(m_lock))
             {
                 m_loadAllCache = items?.ToList();
             }
